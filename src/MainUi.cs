@@ -95,7 +95,7 @@ namespace MusicSpyV2
             {
                 try
                 {
-                    string message = CommonHelper.GetHtmlContent("http://updates.example/latest");
+                    string message = CommonHelper.GetHtmlContent(Settings.Default.UpdateUrl + "latest");
                     Match math = Regex.Match(message, @"<meta content=.文件名:([\S\s]+?)文件大小");
                     // Takes three characters starting at offset 1 of the captured file-name text
                     // and reads them as a number. For example, text "v2.3 " gives "2.3", which is
@@ -108,7 +108,7 @@ namespace MusicSpyV2
                         if (result == DialogResult.Yes)
                         {
                             Process.Start(CommonHelper.GetDefaultWebBrowserFilePath(),
-                                "http://updates.example/download");
+                                Settings.Default.UpdateUrl + "download");
                         }
                         // The app exits whenever a newer version is found, whether or not the user
                         // chose to open the download page.
@@ -2293,7 +2293,7 @@ namespace MusicSpyV2
             this.lbIsHq.Name = "lbIsHq";
             this.lbIsHq.Size = new System.Drawing.Size(51, 20);
             this.lbIsHq.TabIndex = 24;
-            this.lbIsHq.Text = "高品质";
+            this.lbIsHq.Text = "高音质";
             this.lbIsHq.Click += new System.EventHandler(this.lbIsHq_Click);
             this.lbIsHq.MouseEnter += new System.EventHandler(this.labCurrentMode_MouseEnter);
             this.lbIsHq.MouseLeave += new System.EventHandler(this.labCurrentMode_MouseLeave);
