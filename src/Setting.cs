@@ -85,10 +85,16 @@ namespace MusicSpyV2
 
         private void btnSave_Click(object sender, EventArgs e)
         {
+            // Mono's NumericUpDown does not take typed text into Value, so the text is read here.
+            decimal speed;
+            if (decimal.TryParse(numSpeed.Text, out speed))
+            {
+                numSpeed.Value = Math.Max(numSpeed.Minimum, Math.Min(numSpeed.Maximum, speed));
+            }
             File.WriteAllLines(_settingPath, new[]
                 {
                     "DOWN:" + txtDown.Text,
-                    "SPEED:" + numSpeed.Value,
+                    "SPEED:" + (int)numSpeed.Value,
                     "SEARCH:" + cmbSearch.SelectedIndex,
                     "FORMCOLOR:" + panelFormColor.BackColor.ToArgb(),
                     "LRCCOLOR:" + panelLrcColor.BackColor.ToArgb(),
