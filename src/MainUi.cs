@@ -1376,7 +1376,7 @@ namespace MusicSpyV2
                         }
                         break;
                     case 2:
-                        _currentPlayIndex = random.Next(0, _songResultsList.Count - 1);
+                        _currentPlayIndex = random.Next(0, _songResultsList.Count);
                         break;
                     case 3:
                         break;

@@ -98,12 +98,15 @@ namespace MusicSpyV2.Tests
                 File.WriteAllLines(path, settingLines, System.Text.Encoding.Default);
             }
             Directory.SetCurrentDirectory(StartupPath);
-            return Run(() =>
+            MainUi window = Run(() =>
             {
-                var window = new MainUi();
-                window.Show();
-                return window;
+                var form = new MainUi();
+                form.Show();
+                return form;
             });
+            // Waits for MainUi_Load to have run (InitForm starts the timer), so no test races it.
+            WaitFor(() => Get<System.Windows.Forms.Timer>(window, "progressTimer").Enabled, "the window to load");
+            return window;
         }
 
         public static void Close(Form window)
