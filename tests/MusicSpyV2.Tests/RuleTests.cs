@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text.RegularExpressions;
@@ -104,6 +105,25 @@ namespace MusicSpyV2.Tests
                 Ui.Call(w, "PlaySong", 7);
                 Assert.Equal("陈悠 - 秋雨", Text(w, "labSongName"));
                 Assert.Equal(0, Field<int>(w, "_currentPlayIndex"));
+            });
+        }
+
+        [Fact]
+        public void PlaySong_ShuffleCanPickTheLastSong()
+        {
+            With(w =>
+            {
+                Search(w, "陈悠");
+                // Two songs without lyrics, so each PlaySong returns at once.
+                Ui.Set(w, "_songResultsList", new List<SongResult> { new SongResult(), new SongResult() });
+                Ui.Set(w, "_loopType", 2);
+                var next = new HashSet<int>();
+                for (int i = 0; i < 40; i++)
+                {
+                    Ui.Call(w, "PlaySong", 0);
+                    next.Add(Field<int>(w, "_currentPlayIndex"));
+                }
+                Assert.Equal(new[] { 0, 1 }, next.OrderBy(n => n));
             });
         }
 
