@@ -1306,7 +1306,7 @@ namespace MusicSpyV2
         private bool _isFmMode;
         private int _currentLabelIndex;
         private int _currentVolume;
-        private string _searchOption;
+        private string _searchOption = "虾米音乐";
         private int _currentPlayIndex;
         private int _page;
         private int _downGridIndex;

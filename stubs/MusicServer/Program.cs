@@ -1,6 +1,6 @@
 // Stands in for the five music services the program searches (xiami, baidu, pan, soundcloud, mrtzc) and for its
 // update server, none of which it can reach. It answers their requests from catalog.json and the small media files
-// beside it (see DESIGN.md, "The stand-in music service"). Run: mono MusicServer.exe [prefix]
+// beside it. Run: mono MusicServer.exe [prefix]
 using System;
 using System.Collections.Generic;
 using System.IO;

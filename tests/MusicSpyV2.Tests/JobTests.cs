@@ -47,6 +47,10 @@ namespace MusicSpyV2.Tests
             try
             {
                 Setting setting = Ui.Run(() => Application.OpenForms.OfType<Setting>().Single());
+                // Before any 保存 the search runs in the source that the label shows.
+                Assert.Equal("虾米音乐", Text(window, "labSearch"));
+                Search(window, "lumen");
+                Assert.Equal(5, Cells(window).Length);
                 Ui.Run(() =>
                 {
                     Ui.Get<TextBox>(setting, "txtDown").Text = down;
