@@ -1,7 +1,6 @@
 // Stand-in for the Windows Media Player ActiveX control (AxWMPLib/WMPLib). No sound: setting URL loads
 // the media in the background to read its duration with TagLib#; playback is a real-time clock.
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
@@ -250,14 +249,11 @@ namespace WMPLib
 
     public class WmpSettings
     {
-        private readonly Dictionary<string, bool> _modes = new Dictionary<string, bool>();
-
         public int volume { get; set; } = 50;
 
-        /// <summary>Kept only; the stand-in does not act on modes such as "shuffle" or "loop".</summary>
+        /// <summary>The stand-in does not act on modes such as "shuffle" or "loop".</summary>
         public void setMode(string name, bool value)
         {
-            _modes[name] = value;
         }
     }
 
