@@ -835,7 +835,7 @@ namespace MusicSpyV2
                         });
                     ++i;
                 }
-                BackgroundImage = myDownGrid.Visible ? _mainImage : _mainImageLeft;
+                ControlThreadSafe(this, () => BackgroundImage = myDownGrid.Visible ? _mainImage : _mainImageLeft);
                 ControlThreadSafe(mySearchGrid, () => mySearchGrid.Visible = true);
                 ControlThreadSafe(picSearch, () => picSearch.Enabled = true);
                 ControlThreadSafe(txtSearch, () => txtSearch.Enabled = true);
@@ -1534,8 +1534,8 @@ namespace MusicSpyV2
                             TaskParam = taskParam,
                             TaskIntPtr = taskIntPtr
                         });
+                    _downGridIndex++;
                 }
-                _downGridIndex++;
                 return true;
             }
             catch (Exception)
@@ -1625,7 +1625,12 @@ namespace MusicSpyV2
             BackgroundImage = _mainImage;
             foreach (DataGridViewRow row in mySearchGrid.Rows)
             {
-                int i = Convert.ToInt32(row.Cells["Id"].Value);
+                string text = Convert.ToString(row.Cells["Id"].Value);
+                if (string.IsNullOrEmpty(text))
+                {
+                    continue;
+                }
+                int i = Convert.ToInt32(text);
                 if (_songResultsList == null)
                 {
                     return;
@@ -1681,8 +1686,8 @@ namespace MusicSpyV2
                 }
                 else if (dwDownTaskInfo.stat == Xl.DownTaskStatus.TscComplete)
                 {
-                    // The finished task is removed from _list inside the loop, so i is stepped
-                    // back to avoid skipping the next one.
+                    // A finished or deleted task is removed from _list inside the loop, so i is
+                    // stepped back to avoid skipping the next one.
                     i--;
                     ControlThreadSafe(myDownGrid,
                         () =>
@@ -1713,6 +1718,7 @@ namespace MusicSpyV2
                             myDownGrid.Rows[taskInfo.GridId].Cells[1].Value = "0K";
                         });
                         _list.Remove(taskInfo);
+                        i--;
                     }
                 }
                 else if (dwDownTaskInfo.stat == Xl.DownTaskStatus.TscPause)
@@ -1727,7 +1733,7 @@ namespace MusicSpyV2
         /// <summary>
         /// Writes ID3v1 and ID3v2 tags with a front-cover picture. The tagged copy is saved as
         /// "Artist - Name" with the original extension, and the downloaded cover image is deleted
-        /// afterwards. Both success and failure show the same message.
+        /// afterwards.
         /// </summary>
         private void ChangeId3(TaskInfo taskInfo)
         {
@@ -1740,7 +1746,7 @@ namespace MusicSpyV2
                 {
                     savaName = baseName + ".flac";
                 }
-                string savePath = Path.Combine(DownAddress, taskInfo.TaskParam.szFilename);
+                string savePath = Path.Combine(taskInfo.TaskParam.szSavePath, taskInfo.TaskParam.szFilename);
                 string picName = ToFileName(srResult.SongId) + ".jpg";
                 // The cover is downloaded to the working directory and read back from StartupPath.
                 // The two locations must be the same.
@@ -1761,13 +1767,13 @@ namespace MusicSpyV2
                 id3Info.ID3v2Info.SetTextFrame("TPE1", srResult.Artist);
                 id3Info.ID3v2Info.SetTextFrame("TALB", srResult.Album);
                 id3Info.ID3v2Info.HaveTag = true;
-                id3Info.SaveAs(Path.Combine(DownAddress, savaName));
+                id3Info.SaveAs(Path.Combine(taskInfo.TaskParam.szSavePath, savaName));
                 File.Delete(path);
                 ControlThreadSafe(labFmState, () => labFmState.Text = @"ID3信息修改完毕！");
             }
             catch (Exception)
             {
-                ControlThreadSafe(labFmState, () => labFmState.Text = @"ID3信息修改完毕！");
+                ControlThreadSafe(labFmState, () => labFmState.Text = @"ID3信息修改失败！");
             }
         }
 

@@ -87,31 +87,40 @@ namespace MusicSpyV2.Tests
         [Fact]
         public void Search_InEachSourceWithPagesEmptyInputAndNoResult()
         {
-            With(w =>
+            // The search runs on a pool thread: it must reach the window only through its UI thread.
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
             {
-                ContextMenuStrip menu = Ui.Get<ContextMenuStrip>(w, "searchOption");
-                Ui.Call(w, "labSearch_MouseDown", null, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
-                Assert.True(Ui.Run(() => menu.Visible));
-                Ui.Run(() => menu.Close());
-                foreach (int i in new[] { 1, 2, 3, 4, 0 })
+                With(w =>
                 {
-                    Source(w, i);
-                    Assert.Equal(menu.Items[i].Text, Text(w, "labSearch"));
-                    Search(w, "LUMEN");
-                    // Mrtzcmp3 has one page; the others 5 a page.
-                    Assert.Equal(i == 4 ? 6 : 5, Cells(w).Length);
-                    Assert.Equal("搜索完毕！", Text(w, "labFmState"));
-                }
-                Click(w, "NextPageMenuItem1_Click");
-                Ui.WaitFor(() => Cells(w).SequenceEqual(new[] { "风之歌" }), "page 2");
-                Click(w, "PrePageMenuItem_Click");
-                Ui.WaitFor(() => Cells(w).Length == 5, "page 1");
-                Search(w, "  ");
-                Assert.Equal("输入为空！", Text(w, "labFmState"));
-                Search(w, "nothing like it");
-                Assert.Equal(new[] { "没有搜索到任何结果！" }, Cells(w));
-                Assert.Equal("没有返回结果！", Text(w, "labFmState"));
-            });
+                    ContextMenuStrip menu = Ui.Get<ContextMenuStrip>(w, "searchOption");
+                    Ui.Call(w, "labSearch_MouseDown", null, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+                    Assert.True(Ui.Run(() => menu.Visible));
+                    Ui.Run(() => menu.Close());
+                    foreach (int i in new[] { 1, 2, 3, 4, 0 })
+                    {
+                        Source(w, i);
+                        Assert.Equal(menu.Items[i].Text, Text(w, "labSearch"));
+                        Search(w, "LUMEN");
+                        // Mrtzcmp3 has one page; the others 5 a page.
+                        Assert.Equal(i == 4 ? 6 : 5, Cells(w).Length);
+                        Assert.Equal("搜索完毕！", Text(w, "labFmState"));
+                    }
+                    Click(w, "NextPageMenuItem1_Click");
+                    Ui.WaitFor(() => Cells(w).SequenceEqual(new[] { "风之歌" }), "page 2");
+                    Click(w, "PrePageMenuItem_Click");
+                    Ui.WaitFor(() => Cells(w).Length == 5, "page 1");
+                    Search(w, "  ");
+                    Assert.Equal("输入为空！", Text(w, "labFmState"));
+                    Search(w, "nothing like it");
+                    Assert.Equal(new[] { "没有搜索到任何结果！" }, Cells(w));
+                    Assert.Equal("没有返回结果！", Text(w, "labFmState"));
+                });
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = false;
+            }
         }
 
         [Fact]
@@ -224,6 +233,11 @@ namespace MusicSpyV2.Tests
                 Click(w, "DownAllMenuItem_Click");
                 Ui.WaitFor(() => new[] { "晨光", "夏夜", "秋雨" }.All(n => TagsOf(Path.Combine(all, "陈悠 - " + n + ".mp3")) != null),
                     "every song in the chosen folder", 30);
+                // After a search with no result its placeholder row adds nothing.
+                Search(w, "nothing like it");
+                AcceptNextDialog(d => ((FolderBrowserDialog)d).SelectedPath = all);
+                Click(w, "DownAllMenuItem_Click");
+                Assert.Equal(6, Cells(w, "myDownGrid", 0).Length);
 
                 Source(w, 0);
                 Click(w, "WusunMenuItem_Click");

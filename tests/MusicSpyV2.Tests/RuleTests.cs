@@ -198,6 +198,8 @@ namespace MusicSpyV2.Tests
                 Assert.InRange(int.Parse(DownCell(w, 1).TrimEnd('K')), 1, 230);
                 Select(w, 0, "myDownGrid");
                 Click(w, "ParseMenuItem_Click");
+                // The folder changes before the task completes; its tags are still written.
+                MainUi.DownAddress = Folder();
                 Thread.Sleep(1500);
                 Assert.Equal("已暂停", DownCell(w, 2));
                 Click(w, "BeginMenuItem_Click");
