@@ -96,13 +96,13 @@ namespace MusicSpyV2
                 try
                 {
                     string message = CommonHelper.GetHtmlContent(Settings.Default.UpdateUrl + "latest");
-                    Match math = Regex.Match(message, @"<meta content=.文件名:([\S\s]+?)文件大小");
+                    Match match = Regex.Match(message, @"<meta content=.文件名:([\S\s]+?)文件大小");
                     // Takes three characters starting at offset 1 of the captured file-name text
                     // and reads them as a number. For example, text "v2.3 " gives "2.3", which is
                     // compared with the first three characters of ProductVersion, e.g. "2.1". Both
                     // sides must parse as doubles or the catch path is taken.
-                    string he = math.Groups[1].ToString().Trim().Substring(1, 3);
-                    if (Convert.ToDouble(he) > Convert.ToDouble(Application.ProductVersion.Substring(0, 3)))
+                    string version = match.Groups[1].ToString().Trim().Substring(1, 3);
+                    if (Convert.ToDouble(version) > Convert.ToDouble(Application.ProductVersion.Substring(0, 3)))
                     {
                         DialogResult result = MessageBox.Show(@"发现新的版本，是否更新？", @"提示", MessageBoxButtons.YesNo, MessageBoxIcon.Information);
                         if (result == DialogResult.Yes)
@@ -619,35 +619,35 @@ namespace MusicSpyV2
                         // label must move for that.
                         int upValue = panelFm.Height / 2 - (panelFm.Controls[i].Height) / 2;
                         y = upValue - panelFm.Controls[i].Top;
-                        // tept is the scroll distance between this line and the next. The cases
+                        // distance is how far to scroll from this line to the next. The cases
                         // correct for labels that are one, two or three text rows high, as set in
                         // ShowLrc: Font.Height + 4 per row. For example, with 1-row labels of
-                        // height 24 spaced 5 apart, tept is 29. After 1 s of a 2 s span, y drops
+                        // height 24 spaced 5 apart, distance is 29. After 1 s of a 2 s span, y drops
                         // by a further 14 px.
                         double totalTime = _lrc.GetNumberTime(_times[i + 1]) - _lrc.GetNumberTime(_times[i]);
                         double currentTime = _current - _lrc.GetNumberTime(_times[i]);
-                        double tept;
+                        double distance;
                         if (panelFm.Controls[i + 1].Height == Font.Height + 4 && panelFm.Controls[i].Height == (Font.Height + 4) * 2)
                         {
-                            tept = panelFm.Controls[i + 1].Top - panelFm.Controls[i + 1].Height / 2 - panelFm.Controls[i].Top;
+                            distance = panelFm.Controls[i + 1].Top - panelFm.Controls[i + 1].Height / 2 - panelFm.Controls[i].Top;
                         }
                         else if (panelFm.Controls[i + 1].Height == (Font.Height + 4) * 2 && panelFm.Controls[i].Height == Font.Height + 4)
                         {
-                            tept = panelFm.Controls[i + 1].Top - panelFm.Controls[i].Top + panelFm.Controls[i].Height / 2-1;
+                            distance = panelFm.Controls[i + 1].Top - panelFm.Controls[i].Top + panelFm.Controls[i].Height / 2-1;
                         }
                         else if (panelFm.Controls[i + 1].Height == (Font.Height + 4) * 3 && panelFm.Controls[i].Height == (Font.Height + 4) * 2)
                         {
-                            tept = panelFm.Controls[i + 1].Top - panelFm.Controls[i].Top + (panelFm.Controls[i + 1].Height / 2 - panelFm.Controls[i].Height / 2 );
+                            distance = panelFm.Controls[i + 1].Top - panelFm.Controls[i].Top + (panelFm.Controls[i + 1].Height / 2 - panelFm.Controls[i].Height / 2 );
                         }
                         else if (panelFm.Controls[i + 1].Height == (Font.Height + 4) * 3 || panelFm.Controls[i].Height == (Font.Height + 4) * 3)
                         {
-                            tept = panelFm.Controls[i + 1].Top - panelFm.Controls[i].Top + (panelFm.Controls[i + 1].Height / 2 - panelFm.Controls[i].Height / 2);
+                            distance = panelFm.Controls[i + 1].Top - panelFm.Controls[i].Top + (panelFm.Controls[i + 1].Height / 2 - panelFm.Controls[i].Height / 2);
                         }
                         else
                         {
-                            tept = panelFm.Controls[i + 1].Top - panelFm.Controls[i].Top;
+                            distance = panelFm.Controls[i + 1].Top - panelFm.Controls[i].Top;
                         }
-                        y -= (int)((tept / totalTime) * currentTime);
+                        y -= (int)((distance / totalTime) * currentTime);
                         break;
                     }
                 }
@@ -1288,13 +1288,13 @@ namespace MusicSpyV2
             {
                 return;
             }
-            string i1 = mySearchGrid.Rows[e.RowIndex].Cells["Id"].Value.ToString();
-            if (string.IsNullOrEmpty(i1))
+            string id = mySearchGrid.Rows[e.RowIndex].Cells["Id"].Value.ToString();
+            if (string.IsNullOrEmpty(id))
             {
                 return;
             }
-            _currentPlayIndex = Convert.ToInt32(i1);
-            PlaySong(Convert.ToInt32(i1));
+            _currentPlayIndex = Convert.ToInt32(id);
+            PlaySong(Convert.ToInt32(id));
         }
 
         private double _current;
@@ -1741,10 +1741,10 @@ namespace MusicSpyV2
             {
                 SongResult srResult = taskInfo.SrResult;
                 string baseName = ToFileName(srResult.Artist + @" - " + srResult.Name);
-                string savaName = baseName + ".mp3";
+                string saveName = baseName + ".mp3";
                 if (taskInfo.TaskParam.szFilename.Contains("flac"))
                 {
-                    savaName = baseName + ".flac";
+                    saveName = baseName + ".flac";
                 }
                 string savePath = Path.Combine(taskInfo.TaskParam.szSavePath, taskInfo.TaskParam.szFilename);
                 string picName = ToFileName(srResult.SongId) + ".jpg";
@@ -1767,7 +1767,7 @@ namespace MusicSpyV2
                 id3Info.ID3v2Info.SetTextFrame("TPE1", srResult.Artist);
                 id3Info.ID3v2Info.SetTextFrame("TALB", srResult.Album);
                 id3Info.ID3v2Info.HaveTag = true;
-                id3Info.SaveAs(Path.Combine(taskInfo.TaskParam.szSavePath, savaName));
+                id3Info.SaveAs(Path.Combine(taskInfo.TaskParam.szSavePath, saveName));
                 File.Delete(path);
                 ControlThreadSafe(labFmState, () => labFmState.Text = @"ID3信息修改完毕！");
             }
