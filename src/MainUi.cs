@@ -38,7 +38,7 @@ namespace MusicSpyV2
         private Image _mainImage;
         private Image _mainImageLeft;
         private Image _mainImageRight;
-        private Image _userIamge;
+        private Image _userImage;
         public static string DownAddress;//下载地址
         private int _defaultSearch;
         public void SetFormColor(Color color)
@@ -64,7 +64,7 @@ namespace MusicSpyV2
             {
                 var cp = base.CreateParams;
                 // 0x00020000 is WS_MINIMIZEBOX.
-                cp.Style = cp.Style | 0x00020000; //WS_MINIMIZEBOX
+                cp.Style = cp.Style | 0x00020000;
                 return cp;
             }
         }
@@ -294,7 +294,7 @@ namespace MusicSpyV2
         }
 
         /// <summary>
-        /// Builds the plain background (_userIamge) and three 985x680 variants. _mainImage is used
+        /// Builds the plain background (_userImage) and three 985x680 variants. _mainImage is used
         /// with both grids shown, _mainImageLeft with only the search grid, and _mainImageRight
         /// with only the download grid. isInit also hides both grids and shows the plain image.
         /// </summary>
@@ -303,7 +303,7 @@ namespace MusicSpyV2
 
             DealImage dealImage = new DealImage();
             Image backC = dealImage.AddImage(userImage, Resources.main_bg_top);
-            _userIamge = backC;
+            _userImage = backC;
             // Any text on the clipboard is saved first and put back at the end. The composed image
             // is placed on the clipboard and read back as a bitmap.
             string text = "";
@@ -362,8 +362,7 @@ namespace MusicSpyV2
             if (e.Button == MouseButtons.Left)
             {
                 ReleaseCapture();
-                // ReSharper disable once UnusedVariable
-                IntPtr ptr = SendMessage(Handle, WmSyscommand, ScMove + Htcaption, 0);
+                SendMessage(Handle, WmSyscommand, ScMove + Htcaption, 0);
             }
         }
 
@@ -915,7 +914,7 @@ namespace MusicSpyV2
             }
             else
             {
-                BackgroundImage = mySearchGrid.Visible ? _mainImageLeft : _userIamge;
+                BackgroundImage = mySearchGrid.Visible ? _mainImageLeft : _userImage;
             }
             string settingPath = Path.Combine(Application.StartupPath, "setting.ini");
             if (!File.Exists(settingPath)) return;
@@ -1057,7 +1056,7 @@ namespace MusicSpyV2
             if (mySearchGrid.Visible)
             {
                 mySearchGrid.Visible = false;
-                BackgroundImage = myDownGrid.Visible ? _mainImageRight : _userIamge;
+                BackgroundImage = myDownGrid.Visible ? _mainImageRight : _userImage;
             }
             else
             {
@@ -1082,7 +1081,7 @@ namespace MusicSpyV2
             if (myDownGrid.Visible)
             {
                 myDownGrid.Visible = false;
-                BackgroundImage = mySearchGrid.Visible ? _mainImageLeft : _userIamge;
+                BackgroundImage = mySearchGrid.Visible ? _mainImageLeft : _userImage;
             }
             else
             {
@@ -1754,7 +1753,7 @@ namespace MusicSpyV2
                 Thread.Sleep(1000);
                 var id3Info = new ID3Info(savePath, true);
                 id3Info.ID3v1Info.HaveTag = true;
-                id3Info.ID3v1Info.TrackNumber = Convert.ToByte(1);
+                id3Info.ID3v1Info.TrackNumber = 1;
                 id3Info.ID3v1Info.Title = CheckIsMoreThanLength(srResult.Name);
                 id3Info.ID3v1Info.Artist = CheckIsMoreThanLength(srResult.Artist);
                 id3Info.ID3v1Info.Album = CheckIsMoreThanLength(srResult.Album);

@@ -30,7 +30,7 @@ namespace MusicSpyV2.Tests
                 Assert.Equal("百度音乐", Ui.Run(() => Ui.Get<Label>(window, "labSearch").Text));
                 Assert.Equal("顺序播放", Ui.Run(() => Ui.Get<Label>(window, "labCurrentMode").Text));
                 Assert.True(Ui.Run(() => Ui.Get<Timer>(window, "progressTimer").Enabled));
-                Assert.NotNull(Ui.Get<object>(window, "_userIamge"));
+                Assert.NotNull(Ui.Get<object>(window, "_userImage"));
             }
             finally
             {
@@ -287,7 +287,7 @@ namespace MusicSpyV2.Tests
                 Click(w, "labOption_Click");
                 Click(w, "labDown_Click");
                 Assert.False(Ui.Run(() => Ui.Get<Control>(w, "mySearchGrid").Visible || Ui.Get<Control>(w, "myDownGrid").Visible));
-                Assert.Same(Ui.Get<Image>(w, "_userIamge"), Ui.Run(() => w.BackgroundImage));
+                Assert.Same(Ui.Get<Image>(w, "_userImage"), Ui.Run(() => w.BackgroundImage));
 
                 Point at = Ui.Run(() => w.Location);
                 Ui.Call(w, "MyMouseMove", w, new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
