@@ -558,7 +558,7 @@ namespace MusicSpyV2
             // The seek bar is 970 px wide. For example, at 50 s into a 200 s track the filled part
             // is 970 / 200 * 50 = 242 px.
             double x = 970 / total * _current;
-            pannelCurrentTime.Width = (int)x;
+            panelCurrentTime.Width = (int)x;
             labTotalTime.Text = "|  " + axWindowsMediaPlayer1.currentMedia.durationString;
             labCurrentTime.Text = axWindowsMediaPlayer1.Ctlcontrols.currentPositionString;
             if (_times == null)
@@ -673,7 +673,7 @@ namespace MusicSpyV2
         /// Seeks by click position: the same 970 px scale as the progress bar. For example, a click
         /// at x 485 on a 200 s track seeks to 100 s. currentMedia must be loaded or this throws.
         /// </summary>
-        private void pannelTotalTime_MouseDown(object sender, MouseEventArgs e)
+        private void panelTotalTime_MouseDown(object sender, MouseEventArgs e)
         {
             double total = axWindowsMediaPlayer1.currentMedia.duration;
             int x = e.Location.X;
@@ -691,17 +691,17 @@ namespace MusicSpyV2
                 }
             }
             axWindowsMediaPlayer1.Ctlcontrols.currentPosition = value;
-            pannelCurrentTime.Width = x;
+            panelCurrentTime.Width = x;
             labTotalTime.Text = "|  " + axWindowsMediaPlayer1.currentMedia.durationString;
             labCurrentTime.Text = axWindowsMediaPlayer1.Ctlcontrols.currentPositionString;
         }
 
-        private void pannelTotalTime_MouseEnter(object sender, EventArgs e)
+        private void panelTotalTime_MouseEnter(object sender, EventArgs e)
         {
             Cursor = Cursors.Hand;
         }
 
-        private void pannelTotalTime_MouseLeave(object sender, EventArgs e)
+        private void panelTotalTime_MouseLeave(object sender, EventArgs e)
         {
             Cursor = Cursors.Default;
         }
@@ -1459,7 +1459,7 @@ namespace MusicSpyV2
             {
                 return;
             }
-            dgvMeun.Show(Control.MousePosition.X, Control.MousePosition.Y);
+            dgvMenu.Show(Control.MousePosition.X, Control.MousePosition.Y);
         }
 
         private readonly List<TaskInfo> _list = new List<TaskInfo>();
@@ -1569,7 +1569,7 @@ namespace MusicSpyV2
             ThreadPool.QueueUserWorkItem(a => Search());
         }
 
-        private void NextPageMenuItem1_Click(object sender, EventArgs e)
+        private void NextPageMenuItem_Click(object sender, EventArgs e)
         {
             if (_searchOption == "Mrtzcmp3")
             {
@@ -1960,8 +1960,8 @@ namespace MusicSpyV2
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle16 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle17 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle18 = new System.Windows.Forms.DataGridViewCellStyle();
-            this.pannelTotalTime = new System.Windows.Forms.Panel();
-            this.pannelCurrentTime = new System.Windows.Forms.Panel();
+            this.panelTotalTime = new System.Windows.Forms.Panel();
+            this.panelCurrentTime = new System.Windows.Forms.Panel();
             this.progressTimer = new System.Windows.Forms.Timer(this.components);
             this.picPlay = new System.Windows.Forms.PictureBox();
             this.picNext = new System.Windows.Forms.PictureBox();
@@ -2034,8 +2034,8 @@ namespace MusicSpyV2
             this.labCurrentMode = new System.Windows.Forms.Label();
             this.timerForLrc = new System.Windows.Forms.Timer(this.components);
             this.labFmState = new System.Windows.Forms.Label();
-            this.dgvMeun = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.NextPageMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.dgvMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.NextPageMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.PrePageMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.CopyNameMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.CopyUrlMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -2080,34 +2080,34 @@ namespace MusicSpyV2
             this.searchOption.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.picPlayMode)).BeginInit();
             this.fmMenu.SuspendLayout();
-            this.dgvMeun.SuspendLayout();
+            this.dgvMenu.SuspendLayout();
             this.downDgvMenu.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.axWindowsMediaPlayer1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.mySearchGrid)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.myDownGrid)).BeginInit();
             this.SuspendLayout();
             // 
-            // pannelTotalTime
+            // panelTotalTime
             // 
-            this.pannelTotalTime.BackColor = System.Drawing.SystemColors.ControlLight;
-            this.pannelTotalTime.Location = new System.Drawing.Point(5, 612);
-            this.pannelTotalTime.Name = "pannelTotalTime";
-            this.pannelTotalTime.Size = new System.Drawing.Size(970, 4);
-            this.pannelTotalTime.TabIndex = 10;
-            this.pannelTotalTime.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pannelTotalTime_MouseDown);
-            this.pannelTotalTime.MouseEnter += new System.EventHandler(this.pannelTotalTime_MouseEnter);
-            this.pannelTotalTime.MouseLeave += new System.EventHandler(this.pannelTotalTime_MouseLeave);
+            this.panelTotalTime.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.panelTotalTime.Location = new System.Drawing.Point(5, 612);
+            this.panelTotalTime.Name = "panelTotalTime";
+            this.panelTotalTime.Size = new System.Drawing.Size(970, 4);
+            this.panelTotalTime.TabIndex = 10;
+            this.panelTotalTime.MouseDown += new System.Windows.Forms.MouseEventHandler(this.panelTotalTime_MouseDown);
+            this.panelTotalTime.MouseEnter += new System.EventHandler(this.panelTotalTime_MouseEnter);
+            this.panelTotalTime.MouseLeave += new System.EventHandler(this.panelTotalTime_MouseLeave);
             // 
-            // pannelCurrentTime
+            // panelCurrentTime
             // 
-            this.pannelCurrentTime.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(128)))), ((int)(((byte)(0)))));
-            this.pannelCurrentTime.Location = new System.Drawing.Point(5, 612);
-            this.pannelCurrentTime.Name = "pannelCurrentTime";
-            this.pannelCurrentTime.Size = new System.Drawing.Size(5, 4);
-            this.pannelCurrentTime.TabIndex = 13;
-            this.pannelCurrentTime.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pannelTotalTime_MouseDown);
-            this.pannelCurrentTime.MouseEnter += new System.EventHandler(this.pannelTotalTime_MouseEnter);
-            this.pannelCurrentTime.MouseLeave += new System.EventHandler(this.pannelTotalTime_MouseLeave);
+            this.panelCurrentTime.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(128)))), ((int)(((byte)(0)))));
+            this.panelCurrentTime.Location = new System.Drawing.Point(5, 612);
+            this.panelCurrentTime.Name = "panelCurrentTime";
+            this.panelCurrentTime.Size = new System.Drawing.Size(5, 4);
+            this.panelCurrentTime.TabIndex = 13;
+            this.panelCurrentTime.MouseDown += new System.Windows.Forms.MouseEventHandler(this.panelTotalTime_MouseDown);
+            this.panelCurrentTime.MouseEnter += new System.EventHandler(this.panelTotalTime_MouseEnter);
+            this.panelCurrentTime.MouseLeave += new System.EventHandler(this.panelTotalTime_MouseLeave);
             // 
             // progressTimer
             // 
@@ -2440,7 +2440,7 @@ namespace MusicSpyV2
             this.感觉ToolStripMenuItem,
             this.乐器ToolStripMenuItem,
             this.其他ToolStripMenuItem});
-            this.fmMenu.Name = "contextMenuStrip1";
+            this.fmMenu.Name = "fmMenu";
             this.fmMenu.ShowImageMargin = false;
             this.fmMenu.Size = new System.Drawing.Size(76, 114);
             // 
@@ -2738,26 +2738,26 @@ namespace MusicSpyV2
             this.labFmState.Size = new System.Drawing.Size(0, 21);
             this.labFmState.TabIndex = 36;
             // 
-            // dgvMeun
+            // dgvMenu
             // 
-            this.dgvMeun.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.NextPageMenuItem1,
+            this.dgvMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.NextPageMenuItem,
             this.PrePageMenuItem,
             this.CopyNameMenuItem,
             this.CopyUrlMenuItem,
             this.DownMenuItem,
             this.WusunMenuItem,
             this.DownAllMenuItem});
-            this.dgvMeun.Name = "dgvMeun";
-            this.dgvMeun.ShowImageMargin = false;
-            this.dgvMeun.Size = new System.Drawing.Size(124, 158);
+            this.dgvMenu.Name = "dgvMenu";
+            this.dgvMenu.ShowImageMargin = false;
+            this.dgvMenu.Size = new System.Drawing.Size(124, 158);
             // 
-            // NextPageMenuItem1
+            // NextPageMenuItem
             // 
-            this.NextPageMenuItem1.Name = "NextPageMenuItem1";
-            this.NextPageMenuItem1.Size = new System.Drawing.Size(123, 22);
-            this.NextPageMenuItem1.Text = "下一页";
-            this.NextPageMenuItem1.Click += new System.EventHandler(this.NextPageMenuItem1_Click);
+            this.NextPageMenuItem.Name = "NextPageMenuItem";
+            this.NextPageMenuItem.Size = new System.Drawing.Size(123, 22);
+            this.NextPageMenuItem.Text = "下一页";
+            this.NextPageMenuItem.Click += new System.EventHandler(this.NextPageMenuItem_Click);
             // 
             // PrePageMenuItem
             // 
@@ -3187,8 +3187,8 @@ namespace MusicSpyV2
             this.Controls.Add(this.picTitle);
             this.Controls.Add(this.txtSearch);
             this.Controls.Add(this.axWindowsMediaPlayer1);
-            this.Controls.Add(this.pannelCurrentTime);
-            this.Controls.Add(this.pannelTotalTime);
+            this.Controls.Add(this.panelCurrentTime);
+            this.Controls.Add(this.panelTotalTime);
             this.Controls.Add(this.picPlay);
             this.Controls.Add(this.picNext);
             this.Controls.Add(this.picPre);
@@ -3222,7 +3222,7 @@ namespace MusicSpyV2
             this.searchOption.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.picPlayMode)).EndInit();
             this.fmMenu.ResumeLayout(false);
-            this.dgvMeun.ResumeLayout(false);
+            this.dgvMenu.ResumeLayout(false);
             this.downDgvMenu.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.axWindowsMediaPlayer1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.mySearchGrid)).EndInit();
@@ -3237,8 +3237,8 @@ namespace MusicSpyV2
         private System.Windows.Forms.PictureBox picPre;
         private System.Windows.Forms.PictureBox picNext;
         private System.Windows.Forms.PictureBox picPlay;
-        private System.Windows.Forms.Panel pannelTotalTime;
-        private System.Windows.Forms.Panel pannelCurrentTime;
+        private System.Windows.Forms.Panel panelTotalTime;
+        private System.Windows.Forms.Panel panelCurrentTime;
         private AxWMPLib.AxWindowsMediaPlayer axWindowsMediaPlayer1;
         private System.Windows.Forms.Timer progressTimer;
         private System.Windows.Forms.PictureBox picSearch;
@@ -3315,12 +3315,12 @@ namespace MusicSpyV2
         private System.Windows.Forms.ToolStripMenuItem chillstepToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem electronicToolStripMenuItem;
         private System.Windows.Forms.Label labFmState;
-        private System.Windows.Forms.ContextMenuStrip dgvMeun;
+        private System.Windows.Forms.ContextMenuStrip dgvMenu;
         private System.Windows.Forms.ToolStripMenuItem DownMenuItem;
         private System.Windows.Forms.ToolStripMenuItem CopyNameMenuItem;
         private System.Windows.Forms.ToolStripMenuItem CopyUrlMenuItem;
         private System.Windows.Forms.ToolStripMenuItem PrePageMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem NextPageMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem NextPageMenuItem;
         private System.Windows.Forms.ToolStripMenuItem WusunMenuItem;
         private System.Windows.Forms.ToolStripMenuItem DownAllMenuItem;
         private System.Windows.Forms.Timer timerForDown;

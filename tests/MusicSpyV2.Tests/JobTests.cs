@@ -106,7 +106,7 @@ namespace MusicSpyV2.Tests
                         Assert.Equal(i == 4 ? 6 : 5, Cells(w).Length);
                         Assert.Equal("搜索完毕！", Text(w, "labFmState"));
                     }
-                    Click(w, "NextPageMenuItem1_Click");
+                    Click(w, "NextPageMenuItem_Click");
                     Ui.WaitFor(() => Cells(w).SequenceEqual(new[] { "风之歌" }), "page 2");
                     Click(w, "PrePageMenuItem_Click");
                     Ui.WaitFor(() => Cells(w).Length == 5, "page 1");
@@ -159,7 +159,7 @@ namespace MusicSpyV2.Tests
                 Assert.Equal(WMPPlayState.wmppsPaused, Ui.Run(() => player.playState));
                 Click(w, "picPlay_Click");
                 Assert.Equal(WMPPlayState.wmppsPlaying, Ui.Run(() => player.playState));
-                Ui.Call(w, "pannelTotalTime_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, 485, 3, 0));
+                Ui.Call(w, "panelTotalTime_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, 485, 3, 0));
                 Assert.InRange(Ui.Run(() => player.Ctlcontrols.currentPosition - player.currentMedia.duration / 2), -0.3, 0.3);
 
                 foreach (string mode in new[] { "随机播放", "循环播放", "顺序播放" })
