@@ -869,13 +869,13 @@ namespace MusicSpyV2
 
         #region 播放语言
 
-        private void labLrc_MouseEnter(object sender, EventArgs e)
+        private void labMenu_MouseEnter(object sender, EventArgs e)
         {
             Label label = (Label)sender;
             label.ForeColor = Color.Orange;
         }
 
-        private void labLrc_MouseLeave(object sender, EventArgs e)
+        private void labMenu_MouseLeave(object sender, EventArgs e)
         {
             Label label = (Label)sender;
             label.ForeColor = ForeColor;
@@ -885,14 +885,14 @@ namespace MusicSpyV2
 
         #region 换肤
 
-        private void picPink_MouseEnter(object sender, EventArgs e)
+        private void picSkin_MouseEnter(object sender, EventArgs e)
         {
-            picPink.Image = Resources.btn_Skin_highlight;
+            picSkin.Image = Resources.btn_Skin_highlight;
         }
 
-        private void picPink_MouseLeave(object sender, EventArgs e)
+        private void picSkin_MouseLeave(object sender, EventArgs e)
         {
-            picPink.Image = Resources.btn_Skin_normal;
+            picSkin.Image = Resources.btn_Skin_normal;
         }
 
 
@@ -900,9 +900,9 @@ namespace MusicSpyV2
         /// The image is applied immediately. The PIC line in setting.ini is rewritten only when the
         /// file and such a line already exist.
         /// </summary>
-        private void picPink_Click(object sender, EventArgs e)
+        private void picSkin_Click(object sender, EventArgs e)
         {
-            picPink.Image = Resources.btn_Skin_down;
+            picSkin.Image = Resources.btn_Skin_down;
             DialogResult result = openImage.ShowDialog();
             if (result != DialogResult.OK) return;
             Image image = Image.FromFile(openImage.FileName);
@@ -1051,7 +1051,7 @@ namespace MusicSpyV2
 
         #region 搜索相关
 
-        private void labOption_Click(object sender, EventArgs e)
+        private void labSearch_Click(object sender, EventArgs e)
         {
             if (mySearchGrid.Visible)
             {
@@ -1824,7 +1824,7 @@ namespace MusicSpyV2
         /// row. A task is found by its "Artist - Name" text, so two tasks with the same name
         /// resolve to the first.
         /// </summary>
-        private void ParseMenuItem_Click(object sender, EventArgs e)
+        private void PauseMenuItem_Click(object sender, EventArgs e)
         {
             foreach (DataGridViewRow row in myDownGrid.SelectedRows)
             {
@@ -1972,7 +1972,7 @@ namespace MusicSpyV2
             this.picSearch = new System.Windows.Forms.PictureBox();
             this.txtSearch = new System.Windows.Forms.TextBox();
             this.picTitle = new System.Windows.Forms.PictureBox();
-            this.picPink = new System.Windows.Forms.PictureBox();
+            this.picSkin = new System.Windows.Forms.PictureBox();
             this.openImage = new System.Windows.Forms.OpenFileDialog();
             this.picVolume = new System.Windows.Forms.PictureBox();
             this.panelTotalVolume = new System.Windows.Forms.Panel();
@@ -2045,7 +2045,7 @@ namespace MusicSpyV2
             this.timerForDown = new System.Windows.Forms.Timer(this.components);
             this.downDgvMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.OpenFolderMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ParseMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.PauseMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.BeginMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.DeleteTaskMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.axWindowsMediaPlayer1 = new AxWMPLib.AxWindowsMediaPlayer();
@@ -2064,7 +2064,7 @@ namespace MusicSpyV2
             this.DownName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.DownSize = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.DownProgress = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.labLrc = new System.Windows.Forms.Label();
+            this.labSetting = new System.Windows.Forms.Label();
             ((System.ComponentModel.ISupportInitialize)(this.picPlay)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.picNext)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.picPre)).BeginInit();
@@ -2073,7 +2073,7 @@ namespace MusicSpyV2
             ((System.ComponentModel.ISupportInitialize)(this.picClose)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.picSearch)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.picTitle)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.picPink)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picSkin)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.picVolume)).BeginInit();
             this.panelCurrentSongInfo.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.picLike)).BeginInit();
@@ -2224,19 +2224,19 @@ namespace MusicSpyV2
             this.picTitle.TabStop = false;
             this.picTitle.Click += new System.EventHandler(this.picTitle_Click);
             // 
-            // picPink
+            // picSkin
             // 
-            this.picPink.BackColor = System.Drawing.Color.Transparent;
-            this.picPink.Image = Resources.btn_Skin_normal;
-            this.picPink.Location = new System.Drawing.Point(880, 15);
-            this.picPink.Name = "picPink";
-            this.picPink.Size = new System.Drawing.Size(28, 20);
-            this.picPink.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
-            this.picPink.TabIndex = 25;
-            this.picPink.TabStop = false;
-            this.picPink.Click += new System.EventHandler(this.picPink_Click);
-            this.picPink.MouseEnter += new System.EventHandler(this.picPink_MouseEnter);
-            this.picPink.MouseLeave += new System.EventHandler(this.picPink_MouseLeave);
+            this.picSkin.BackColor = System.Drawing.Color.Transparent;
+            this.picSkin.Image = Resources.btn_Skin_normal;
+            this.picSkin.Location = new System.Drawing.Point(880, 15);
+            this.picSkin.Name = "picSkin";
+            this.picSkin.Size = new System.Drawing.Size(28, 20);
+            this.picSkin.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
+            this.picSkin.TabIndex = 25;
+            this.picSkin.TabStop = false;
+            this.picSkin.Click += new System.EventHandler(this.picSkin_Click);
+            this.picSkin.MouseEnter += new System.EventHandler(this.picSkin_MouseEnter);
+            this.picSkin.MouseLeave += new System.EventHandler(this.picSkin_MouseLeave);
             // 
             // openImage
             // 
@@ -2810,7 +2810,7 @@ namespace MusicSpyV2
             // 
             this.downDgvMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.OpenFolderMenuItem,
-            this.ParseMenuItem,
+            this.PauseMenuItem,
             this.BeginMenuItem,
             this.DeleteTaskMenuItem});
             this.downDgvMenu.Name = "downDgvMenu";
@@ -2824,12 +2824,12 @@ namespace MusicSpyV2
             this.OpenFolderMenuItem.Text = "打开文件夹";
             this.OpenFolderMenuItem.Click += new System.EventHandler(this.OpenFolderMenuItem_Click);
             // 
-            // ParseMenuItem
+            // PauseMenuItem
             // 
-            this.ParseMenuItem.Name = "ParseMenuItem";
-            this.ParseMenuItem.Size = new System.Drawing.Size(111, 22);
-            this.ParseMenuItem.Text = "暂停任务";
-            this.ParseMenuItem.Click += new System.EventHandler(this.ParseMenuItem_Click);
+            this.PauseMenuItem.Name = "PauseMenuItem";
+            this.PauseMenuItem.Size = new System.Drawing.Size(111, 22);
+            this.PauseMenuItem.Text = "暂停任务";
+            this.PauseMenuItem.Click += new System.EventHandler(this.PauseMenuItem_Click);
             // 
             // BeginMenuItem
             // 
@@ -2867,8 +2867,8 @@ namespace MusicSpyV2
             this.labFm.TabIndex = 38;
             this.labFm.Text = "电台";
             this.labFm.Click += new System.EventHandler(this.labFm_Click);
-            this.labFm.MouseEnter += new System.EventHandler(this.labLrc_MouseEnter);
-            this.labFm.MouseLeave += new System.EventHandler(this.labLrc_MouseLeave);
+            this.labFm.MouseEnter += new System.EventHandler(this.labMenu_MouseEnter);
+            this.labFm.MouseLeave += new System.EventHandler(this.labMenu_MouseLeave);
             // 
             // labDown
             // 
@@ -2881,8 +2881,8 @@ namespace MusicSpyV2
             this.labDown.TabIndex = 39;
             this.labDown.Text = "下载";
             this.labDown.Click += new System.EventHandler(this.labDown_Click);
-            this.labDown.MouseEnter += new System.EventHandler(this.labLrc_MouseEnter);
-            this.labDown.MouseLeave += new System.EventHandler(this.labLrc_MouseLeave);
+            this.labDown.MouseEnter += new System.EventHandler(this.labMenu_MouseEnter);
+            this.labDown.MouseLeave += new System.EventHandler(this.labMenu_MouseLeave);
             // 
             // labSearch
             // 
@@ -2894,10 +2894,10 @@ namespace MusicSpyV2
             this.labSearch.Size = new System.Drawing.Size(88, 25);
             this.labSearch.TabIndex = 40;
             this.labSearch.Text = "虾米音乐";
-            this.labSearch.Click += new System.EventHandler(this.labOption_Click);
+            this.labSearch.Click += new System.EventHandler(this.labSearch_Click);
             this.labSearch.MouseDown += new System.Windows.Forms.MouseEventHandler(this.labSearch_MouseDown);
-            this.labSearch.MouseEnter += new System.EventHandler(this.labLrc_MouseEnter);
-            this.labSearch.MouseLeave += new System.EventHandler(this.labLrc_MouseLeave);
+            this.labSearch.MouseEnter += new System.EventHandler(this.labMenu_MouseEnter);
+            this.labSearch.MouseLeave += new System.EventHandler(this.labMenu_MouseLeave);
             // 
             // mySearchGrid
             // 
@@ -3149,17 +3149,17 @@ namespace MusicSpyV2
             this.DownProgress.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.DownProgress.Width = 65;
             // 
-            // labLrc
+            // labSetting
             // 
-            this.labLrc.AutoSize = true;
-            this.labLrc.BackColor = System.Drawing.Color.Transparent;
-            this.labLrc.Font = new System.Drawing.Font("微软雅黑", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.labLrc.Location = new System.Drawing.Point(230, 14);
-            this.labLrc.Name = "labLrc";
-            this.labLrc.Size = new System.Drawing.Size(50, 25);
-            this.labLrc.TabIndex = 41;
-            this.labLrc.Text = "设置";
-            this.labLrc.Click += new System.EventHandler(this.picTitle_Click);
+            this.labSetting.AutoSize = true;
+            this.labSetting.BackColor = System.Drawing.Color.Transparent;
+            this.labSetting.Font = new System.Drawing.Font("微软雅黑", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.labSetting.Location = new System.Drawing.Point(230, 14);
+            this.labSetting.Name = "labSetting";
+            this.labSetting.Size = new System.Drawing.Size(50, 25);
+            this.labSetting.TabIndex = 41;
+            this.labSetting.Text = "设置";
+            this.labSetting.Click += new System.EventHandler(this.picTitle_Click);
             // 
             // MainUi
             // 
@@ -3168,7 +3168,7 @@ namespace MusicSpyV2
             this.BackgroundImage = Resources.bk_0;
             this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.ClientSize = new System.Drawing.Size(985, 680);
-            this.Controls.Add(this.labLrc);
+            this.Controls.Add(this.labSetting);
             this.Controls.Add(this.labSearch);
             this.Controls.Add(this.labDown);
             this.Controls.Add(this.labFm);
@@ -3182,7 +3182,7 @@ namespace MusicSpyV2
             this.Controls.Add(this.panelVolume);
             this.Controls.Add(this.panelTotalVolume);
             this.Controls.Add(this.picVolume);
-            this.Controls.Add(this.picPink);
+            this.Controls.Add(this.picSkin);
             this.Controls.Add(this.myDownGrid);
             this.Controls.Add(this.picTitle);
             this.Controls.Add(this.txtSearch);
@@ -3214,7 +3214,7 @@ namespace MusicSpyV2
             ((System.ComponentModel.ISupportInitialize)(this.picClose)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.picSearch)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.picTitle)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.picPink)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picSkin)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.picVolume)).EndInit();
             this.panelCurrentSongInfo.ResumeLayout(false);
             this.panelCurrentSongInfo.PerformLayout();
@@ -3245,7 +3245,7 @@ namespace MusicSpyV2
         private System.Windows.Forms.TextBox txtSearch;
         private System.Windows.Forms.PictureBox picTitle;
         private MyDataGrid myDownGrid;
-        private System.Windows.Forms.PictureBox picPink;
+        private System.Windows.Forms.PictureBox picSkin;
         private System.Windows.Forms.OpenFileDialog openImage;
         private MyDataGrid mySearchGrid;
         private System.Windows.Forms.DataGridViewTextBoxColumn Id;
@@ -3326,7 +3326,7 @@ namespace MusicSpyV2
         private System.Windows.Forms.Timer timerForDown;
         private System.Windows.Forms.ContextMenuStrip downDgvMenu;
         private System.Windows.Forms.ToolStripMenuItem OpenFolderMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem ParseMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem PauseMenuItem;
         private System.Windows.Forms.ToolStripMenuItem BeginMenuItem;
         private System.Windows.Forms.ToolStripMenuItem DeleteTaskMenuItem;
         private System.Windows.Forms.DataGridViewTextBoxColumn DownName;
@@ -3335,6 +3335,6 @@ namespace MusicSpyV2
         private System.Windows.Forms.Label labFm;
         private System.Windows.Forms.Label labDown;
         private System.Windows.Forms.Label labSearch;
-        private System.Windows.Forms.Label labLrc;
+        private System.Windows.Forms.Label labSetting;
     }
 }

@@ -270,7 +270,7 @@ namespace MusicSpyV2.Tests
             {
                 Ui.Run(() => Ui.Get<OpenFileDialog>(w, "openImage").FileName = pic);
                 AcceptNextDialog();
-                Click(w, "picPink_Click");
+                Click(w, "picSkin_Click");
                 Assert.Equal(Color.FromArgb(20, 160, 90).ToArgb(), Background(w));
                 Assert.Contains("PIC:" + pic, File.ReadAllLines(Path.Combine(Ui.StartupPath, "setting.ini")));
             }, "PIC:/no/such/picture.png");
@@ -281,10 +281,10 @@ namespace MusicSpyV2.Tests
         {
             With(w =>
             {
-                Click(w, "labOption_Click");
+                Click(w, "labSearch_Click");
                 Click(w, "labDown_Click");
                 Assert.True(Ui.Run(() => Ui.Get<Control>(w, "mySearchGrid").Visible && Ui.Get<Control>(w, "myDownGrid").Visible));
-                Click(w, "labOption_Click");
+                Click(w, "labSearch_Click");
                 Click(w, "labDown_Click");
                 Assert.False(Ui.Run(() => Ui.Get<Control>(w, "mySearchGrid").Visible || Ui.Get<Control>(w, "myDownGrid").Visible));
                 Assert.Same(Ui.Get<Image>(w, "_userImage"), Ui.Run(() => w.BackgroundImage));

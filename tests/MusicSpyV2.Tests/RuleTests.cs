@@ -197,7 +197,7 @@ namespace MusicSpyV2.Tests
                 // SPEED:2 is 200 KB/s in the engine.
                 Assert.InRange(int.Parse(DownCell(w, 1).TrimEnd('K')), 1, 230);
                 Select(w, 0, "myDownGrid");
-                Click(w, "ParseMenuItem_Click");
+                Click(w, "PauseMenuItem_Click");
                 // The folder changes before the task completes; its tags are still written.
                 MainUi.DownAddress = Folder();
                 Thread.Sleep(1500);
